@@ -11,6 +11,11 @@ using System.Windows.Input;
 namespace Siemens.Common.UI
 {
     /// <summary>
+    /// Delegate method implementation.
+    /// </summary>
+    public delegate MessageBoxButtons WindowManagerShowMessageBoxDelegate(string uid, string contentRN, MessageBoxCaption caption, MessageBoxButtons buttons, bool autoSize);
+
+    /// <summary>
     /// Keeps a stack of open windows. The top window owns the next dialog, wait dialog or message
     /// box.
     /// </summary>
