@@ -35,15 +35,16 @@ namespace Siemens.Common.UI
 		private static bool IsFontInstalled(string fontName)
 		{
 			// The installed families are listed through GDI+ each time a Styles instance is built.
-			InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-
-			foreach (System.Drawing.FontFamily fontFamily in installedFontCollection.Families)
+			using (InstalledFontCollection installedFontCollection = new InstalledFontCollection())
 			{
-				// Case-insensitive whole-name match, so "Siemens Sans" matches but "Siemens Sans
-				// Black" does not.
-				if (string.Compare(fontFamily.Name, fontName, true) == 0)
+				foreach (System.Drawing.FontFamily fontFamily in installedFontCollection.Families)
 				{
-					return true;
+					// Case-insensitive whole-name match, so "Siemens Sans" matches but "Siemens Sans
+					// Black" does not.
+					if (string.Compare(fontFamily.Name, fontName, true) == 0)
+					{
+						return true;
+					}
 				}
 			}
 
