@@ -90,36 +90,55 @@ namespace Siemens.Common.UI
             AnyModalDialogActive = true;
             MakeGray();
             bool? result;
-            if (m_Dialogs.Count > 0)
+            try
             {
-                try
+                if (m_Dialogs.Count > 0)
                 {
-                    // If the stack top cannot own the dialog, the dialog is shown without an owner
-                    // instead of failing.
-                    dialog.Owner = m_Dialogs.Peek();
-                }
-                catch
-                {
-                    dialog.Owner = null;
-                }
-                dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
-                m_Dialogs.Push(dialog);
-                Mediator.Publish(new CloseWaitDialog2Message());	// add to push the messagePump
+                    try
+                    {
+                        // If the stack top cannot own the dialog, the dialog is shown without an owner
+                        // instead of failing.
+                        dialog.Owner = m_Dialogs.Peek();
+                    }
+                    catch
+                    {
+                        dialog.Owner = null;
+                    }
+                    dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+                    m_Dialogs.Push(dialog);
+                    try
+                    {
+                        Mediator.Publish(new CloseWaitDialog2Message());	// add to push the messagePump
 
-                result = dialog.ShowDialog();
-                m_Dialogs.Pop();
+                        result = dialog.ShowDialog();
+                    }
+                    finally
+                    {
+                        m_Dialogs.Pop();
+                    }
+                }
+                else
+                {
+                    // With an empty stack the dialog has no owner and is centred on the screen.
+                    m_Dialogs.Push(dialog);
+                    try
+                    {
+                        dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+
+                        result = dialog.ShowDialog();
+                    }
+                    finally
+                    {
+                        m_Dialogs.Pop();
+                    }
+                }
             }
-            else
+            finally
             {
-                // With an empty stack the dialog has no owner and is centred on the screen.
-                m_Dialogs.Push(dialog);
-                dialog.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-
-                result = dialog.ShowDialog();
-                m_Dialogs.Pop();
+                // Also when the dialog fails to show, so the overlay and the flag do not stay set.
+                MakeNormal();
+                AnyModalDialogActive = false;
             }
-            MakeNormal();
-            AnyModalDialogActive = false;
             return result;
         }
 
@@ -187,10 +206,15 @@ namespace Siemens.Common.UI
 
             }).Background = new SolidColorBrush(Color.FromArgb(0x40, 0x0, 0x0, 0x0));
 
-            bool? result = dialog.ShowDialog();
-            AnyModalDialogActive = false;
-            MakeNormal();
-            return result;
+            try
+            {
+                return dialog.ShowDialog();
+            }
+            finally
+            {
+                AnyModalDialogActive = false;
+                MakeNormal();
+            }
         }
 
         /// <summary>
