@@ -271,8 +271,8 @@ namespace Siemens.Common.UI
             }
             catch
             {
-                // A failure to show the box reports Cancel.
-                return MessageBoxButtons.Cancel;
+                // A failure to show the box reports Cancel, after the cursor is put back below.
+                message.Result = MessageBoxButtons.Cancel;
             }
 
             // A box closed without a button: OK gives OK, OKCancel gives Cancel, YesNo gives No
@@ -280,13 +280,13 @@ namespace Siemens.Common.UI
             if (message.Result == MessageBoxButtons.None) //if none if clicked, it's like cancel
             {
                 if (buttons == MessageBoxButtons.OK)
-                    return message.Result = MessageBoxButtons.OK;
+                    message.Result = MessageBoxButtons.OK;
                 if (buttons == MessageBoxButtons.OKCancel)
-                    return message.Result = MessageBoxButtons.Cancel;
+                    message.Result = MessageBoxButtons.Cancel;
                 if (buttons == MessageBoxButtons.YesNo)
-                    return message.Result = MessageBoxButtons.No;
+                    message.Result = MessageBoxButtons.No;
                 if (buttons == MessageBoxButtons.YesNoCancel)
-                    return message.Result = MessageBoxButtons.Cancel;
+                    message.Result = MessageBoxButtons.Cancel;
             }
 
             if (mouseChangeNow == Mediator.numOfCursorChanges) //nobody has changed the cursor meanwhile, restore it
