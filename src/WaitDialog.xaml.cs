@@ -67,10 +67,10 @@ namespace Siemens.Common.UI
 
             // Process runs on every activation, not only the first, so it can run again after the
             // dialog regains focus.
-            this.Activated += WaitDialog2_Activated;
+            this.Activated += WaitDialog_Activated;
         }
 
-        private void WaitDialog2_Activated(object sender, EventArgs e)
+        private void WaitDialog_Activated(object sender, EventArgs e)
         {
             if (this.Process != null)
                 this.Process();
@@ -156,7 +156,7 @@ namespace Siemens.Common.UI
         }
 
         /// <summary>
-        /// This method is called by the MediatorService for message broadcasting.
+        /// This method is called by the Mediator for message broadcasting.
         /// </summary>
         /// <param name="message">The incoming message.</param>
         public void ReceiveMessage(IMediatorMessage message)

@@ -299,7 +299,7 @@ namespace Siemens.Common.UI
         }
         #endregion
 
-        #region IMediatorSubscriber implementations
+        #region ISubscriber implementations
         public void ReceiveMessage(IMediatorMessage message)
         {
             if (message is LaunchWaitDialog2Message)
