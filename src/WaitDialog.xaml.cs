@@ -15,7 +15,7 @@ namespace Siemens.Common.UI
         /// </summary>
         private int _animationIndex = 0;
         private int _totalAnimationIndex = 0;
-        private DispatcherTimer _animationTimer = new DispatcherTimer();
+        private DispatcherTimer _animationTimer;
         private bool bDoCloseNow = false;
 
         public Action Process { get; set; }

@@ -202,7 +202,7 @@ namespace Siemens.Common.UI
             // MakeGray.
             VisualTreeHelperEx.FindVisualChild<Grid>(Application.Current.MainWindow, x =>
             {
-                return (x as Grid).Name == "_grayoutArea";
+                return x.Name == "_grayoutArea";
 
             }).Background = new SolidColorBrush(Color.FromArgb(0x40, 0x0, 0x0, 0x0));
 
@@ -295,7 +295,7 @@ namespace Siemens.Common.UI
                     Mouse.OverrideCursor = currentCursor;
                 }));
 
-            return (MessageBoxButtons)message.Result;
+            return message.Result;
         }
         #endregion
 
@@ -397,7 +397,7 @@ namespace Siemens.Common.UI
                 return null;
             return VisualTreeHelperEx.FindVisualChild<Grid>(wnd, x =>
             {
-                return (x as Grid).Name == "_grayoutArea";
+                return x.Name == "_grayoutArea";
 
             });
         }
